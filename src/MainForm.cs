@@ -116,7 +116,8 @@ namespace CallAndPlayForSkype
                 else
                 {
                     Registry.LocalMachine.CreateSubKey(Properties.Resources.String_RegistryPath).SetValue(Properties.Resources.String_LanguageRegistryKey, "en");
-                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
+                    culture = "en";
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
                 }
 
                 object objSilentMode = rkey.GetValue(Properties.Resources.String_SilentModeRegistryKey);
@@ -173,7 +174,7 @@ namespace CallAndPlayForSkype
         {
             ProcessStartInfo i = new ProcessStartInfo();
             string AssemblyLocation = Application.ExecutablePath;
-            i.FileName = AssemblyLocation.Remove(AssemblyLocation.LastIndexOf("\\")) + "\\Lame\\lame.exe ";
+            i.FileName = Path.Combine(Path.GetDirectoryName(AssemblyLocation), "Lame", "lame.exe");
             i.Arguments = "\"" + InputFile + "\" \"" + OutputFile + "\" " + Params;
             i.WindowStyle = ProcessWindowStyle.Hidden;
             p = Process.Start(i);
@@ -250,6 +251,155 @@ namespace CallAndPlayForSkype
             StateObject state = new StateObject();
             state.workSocket = handler;
             handler.BeginReceive(state.buffer, 0, 65536, SocketFlags.None, new AsyncCallback(ReadCallback), state);
+        }
+
+        public void ReadCallback(IAsyncResult ar)
+        {
+            StateObject state = (StateObject)ar.AsyncState;
+            int bytesRead = 0;
+            try
+            {
+                bytesRead = state.workSocket.EndReceive(ar);
+            }
+            catch
+            {
+            }
+
+            // The call's sound ended: wait for the next call
+            if (bytesRead == 0)
+            {
+                handler.Close();
+                listener.BeginAccept(new AsyncCallback(AcceptCallback), listener);
+                return;
+            }
+
+            int from = data.Count;
+            for (int i = 0; i + 1 < bytesRead; i += 2)
+            {
+                data.Add(BitConverter.ToUInt16(state.buffer, i));
+            }
+            AnalyseSamples(from);
+
+            state.workSocket.BeginReceive(state.buffer, 0, 65536, SocketFlags.None, new AsyncCallback(ReadCallback), state);
+        }
+
+        public static void ResetDetection()
+        {
+            data.Clear();
+            RaisingEdgeDetected = VoiceDetected = SilenceDetected = HumanDetected = false;
+            AnsweringMachineDetected = ReadyToPlay = ToneDetected = false;
+            RaisingEdge = VoiceDetectedPosition = startAnalysisPeriod = stopAnalysisPeriod = 0;
+            startWaitingForTone = startPlayingPosition = 0;
+            SumOfSilencePeriod = SumOfValidSpeechTime = 0;
+        }
+
+        // Answering machine detection on the blocks of SamplesCountForGoertzel samples that the
+        // samples from 'from' on complete. A block is voice from VoiceBorder on, silence below
+        // SilenceBorder (mean absolute amplitude); positions count samples from the answer.
+        public void AnalyseSamples(int from)
+        {
+            int N = SamplesCountForGoertzel;
+            for (int pos = from / N * N; (pos + N <= data.Count) && !ReadyToPlay; pos += N)
+            {
+                int end = pos + N;
+                long sum = 0;
+                for (int i = pos; i < end; i++)
+                {
+                    sum += Math.Abs((short)data[i]);
+                }
+                bool voice = sum >= (long)VoiceBorder * N;
+                bool silence = sum < (long)SilenceBorder * N;
+
+                if (!RaisingEdgeDetected)
+                {
+                    if (voice)
+                    {
+                        RaisingEdgeDetected = VoiceDetected = true;
+                        RaisingEdge = VoiceDetectedPosition = startAnalysisPeriod = pos;
+                        stopAnalysisPeriod = pos + AnalysisPeriod;
+                    }
+                    else if (end >= MaxTimeAnalysis)
+                    {
+                        // Nobody speaks: a person picked up and waits
+                        HumanDetected = true;
+                    }
+                }
+                else if (!AnsweringMachineDetected)
+                {
+                    if (voice)
+                    {
+                        SumOfSilencePeriod = 0;
+                        if (!VoiceDetected)
+                        {
+                            VoiceDetected = true;
+                            VoiceDetectedPosition = pos;
+                        }
+                    }
+                    else
+                    {
+                        if (VoiceDetected && (pos - VoiceDetectedPosition >= MinimumValidSpeechTime))
+                        {
+                            SumOfValidSpeechTime += pos - VoiceDetectedPosition;
+                        }
+                        VoiceDetected = false;
+
+                        // A short greeting and a pause: a person
+                        if (silence)
+                        {
+                            SumOfSilencePeriod += N;
+                            SilenceDetected = HumanDetected = (SumOfValidSpeechTime > 0) && (SumOfSilencePeriod >= MinSilencePeriod);
+                        }
+                    }
+
+                    // Speech still going at the end of the analysis: a recorded greeting
+                    if (!HumanDetected && (end >= stopAnalysisPeriod))
+                    {
+                        HumanDetected = !VoiceDetected && (SumOfValidSpeechTime == 0);
+                        AnsweringMachineDetected = !HumanDetected;
+                        if (AnsweringMachineDetected)
+                        {
+                            startWaitingForTone = end;
+                            BeginInvoke(new Action<string>(AddToLog), Properties.Resources.String_MachineDetected);
+                        }
+                    }
+                }
+                else if (!ToneDetected)
+                {
+                    foreach (GoertzelDetector detector in new GoertzelDetector[] { detector697, detector735, detector770, detector800, detector852, detector941, detector1000, detector1209, detector1336, detector1477, detector1633 })
+                    {
+                        if (!silence && detector.Detect(data, pos))
+                        {
+                            ToneDetected = true;
+                            startPlayingPosition = pos + MessageDelay;
+                            BeginInvoke(new Action<string>(AddToLog), Properties.Resources.String_ToneDetected);
+                            break;
+                        }
+                    }
+
+                    if (!ToneDetected && (end >= startWaitingForTone + MaxTermToneAnalysis))
+                    {
+                        BeginInvoke(new Action<string>(AddToLog), Properties.Resources.String_NoTone);
+                        StartPlaying(end);
+                    }
+                }
+                else if (end >= startPlayingPosition)
+                {
+                    StartPlaying(end);
+                }
+
+                if (HumanDetected)
+                {
+                    BeginInvoke(new Action<string>(AddToLog), Properties.Resources.String_HumanDetected);
+                    StartPlaying(end);
+                }
+            }
+        }
+
+        private void StartPlaying(int position)
+        {
+            ReadyToPlay = true;
+            startPlayingPosition = position;
+            BeginInvoke(new MethodInvoker(PlayAudio));
         }
 
         public static List<string> ImportSkypeContacts(Skype _sk)
@@ -403,7 +553,7 @@ namespace CallAndPlayForSkype
                         else
                         {
                             _Call = null;
-                            ChangeControls(true);
+                            EndRun();
                         }
                     }
                     catch (Exception e)
@@ -960,14 +1110,7 @@ namespace CallAndPlayForSkype
 
                 if (CallCounter > numberToCall.Lines.Length-1)
                 {
-                    if (TaskInProgress)
-                    {
-                        TaskList[ActiveTaskIndex].State = 2;
-                    }
-
-                    CallInProgress = false;
-                    TaskInProgress = false;
-                    ChangeControls(true);
+                    EndRun();
                     return;
                 }
 
@@ -1384,6 +1527,136 @@ namespace CallAndPlayForSkype
             panelConnecting.Visible = false;
             panelMain.Visible = false;
             panelSettings.Visible = true;
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            checkBoxAudioFile.Checked = true;
+            checkBoxSilentMode.Checked = SilentModeEnabled;
+            checkBoxAutoplay.Checked = AutoplayEnabled;
+            checkBoxAMD.Checked = AmdEnabled;
+            buttonPlayNow.Visible = !AutoplayEnabled;
+
+            // Licence check of the stored code
+            if (code != null)
+            {
+                try
+                {
+                    switch (CheckPermission(code))
+                    {
+                        case 1:
+                        case 3:
+                            pro = true;
+                            version = true;
+                            break;
+
+                        case 2:
+                            version = true;
+                            break;
+                    }
+                }
+                catch
+                {
+                }
+            }
+
+            _Skype = new Skype();
+            ((_ISkypeEvents_Event)_Skype).AttachmentStatus += new _ISkypeEvents_AttachmentStatusEventHandler(skype_AttachmentStatus);
+            ((_ISkypeEvents_Event)_Skype).ConnectionStatus += new _ISkypeEvents_ConnectionStatusEventHandler(skype_ConnectionStatus);
+            ((_ISkypeEvents_Event)_Skype).Error += new _ISkypeEvents_ErrorEventHandler(skype_Error);
+            ((_ISkypeEvents_Event)_Skype).CallStatus += new _ISkypeEvents_CallStatusEventHandler(skype_CallStatus);
+            _Skype.Attach(8, false);
+            SkypeStatus();
+
+            // The callee's sound comes here for answering machine detection
+            listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            listener.Bind(new IPEndPoint(IPAddress.Loopback, PortNumber));
+            listener.Listen(1);
+            listener.BeginAccept(new AsyncCallback(AcceptCallback), listener);
+        }
+
+        private void skype_CallStatus(Call pCall, TCallStatus Status)
+        {
+            if (pCall != _Call)
+            {
+                return;
+            }
+
+            switch (Status)
+            {
+                case TCallStatus.clsInProgress:
+                    AddToLog(String.Format(Properties.Resources.String_CallAnswered, pCall.PartnerHandle));
+
+                    // Check that the microphone gives sound
+                    MicFileName = Path.Combine(Path.GetTempPath(), "CallAndPlayMic.wav");
+                    _Call.set_CaptureMicDevice(TCallIoDeviceType.callIoDeviceTypeFile, MicFileName);
+                    CheckMic.Enabled = true;
+
+                    if (AmdEnabled)
+                    {
+                        ResetDetection();
+                        _Call.set_OutputDevice(TCallIoDeviceType.callIoDeviceTypePort, PortNumber.ToString());
+                    }
+                    else if (AutoplayEnabled)
+                    {
+                        PlayAudio();
+                    }
+                    break;
+
+                case TCallStatus.clsFinished:
+                case TCallStatus.clsMissed:
+                case TCallStatus.clsBusy:
+                case TCallStatus.clsFailed:
+                case TCallStatus.clsRefused:
+                case TCallStatus.clsCancelled:
+                    AddToLog(String.Format(Properties.Resources.String_CallEnded, pCall.PartnerHandle, Status));
+                    FinishCall.Enabled = false;
+                    CheckMic.Enabled = false;
+                    _Call = null;
+
+                    // Next number, or the end of the run
+                    if (CallInProgress || TaskInProgress)
+                    {
+                        if (CallCounter < numberToCall.Lines.Length - 1)
+                        {
+                            CallCounter++;
+                            DelayBtwCalls.Enabled = true;
+                        }
+                        else
+                        {
+                            EndRun();
+                        }
+                    }
+                    break;
+            }
+        }
+
+        // Plays the audio file into the answered call; FinishCall hangs up when it is over
+        private void PlayAudio()
+        {
+            if ((_Call != null) && (_Call.Status == TCallStatus.clsInProgress))
+            {
+                _Call.set_InputDevice(TCallIoDeviceType.callIoDeviceTypeFile, AudioFileName);
+                FinishCall.Enabled = true;
+            }
+        }
+
+        private void buttonPlayNow_Click(object sender, EventArgs e)
+        {
+            PlayAudio();
+        }
+
+        // Ends a run of calls or messages; a running task is completed
+        private void EndRun()
+        {
+            if (TaskInProgress)
+            {
+                TaskList[ActiveTaskIndex].State = 2;
+            }
+
+            CallInProgress = false;
+            TaskInProgress = false;
+            ChangeControls(true);
         }
 
         private void checkBoxAutoplay_CheckedChanged(object sender, EventArgs e)
