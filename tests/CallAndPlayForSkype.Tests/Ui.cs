@@ -40,10 +40,8 @@ namespace CallAndPlayForSkype.Tests
             MainForm.TaskList.Clear();
             Form = new MainForm();
             Form.Show();
-            if (full)
-            {
-                MainForm.pro = MainForm.version = true;
-            }
+            MainForm.pro = MainForm.version = full;
+            Call(Form, "TuneGUI");
             Pump(() => Get<Label>("attachStatus").Text != "...", 5000);
             return Form;
         }
