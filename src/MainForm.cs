@@ -305,7 +305,7 @@ namespace CallAndPlayForSkype
                 long sum = 0;
                 for (int i = pos; i < end; i++)
                 {
-                    sum += Math.Abs((short)data[i]);
+                    sum += Math.Abs((int)(short)data[i]);
                 }
                 bool voice = sum >= (long)VoiceBorder * N;
                 bool silence = sum < (long)SilenceBorder * N;
