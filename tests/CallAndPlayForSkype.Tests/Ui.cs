@@ -1,6 +1,8 @@
 // Runs MainForm as Program.Main does, on a Skype world that the test writes, and pumps its events.
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -13,7 +15,6 @@ namespace CallAndPlayForSkype.Tests
 {
     public class Ui : IDisposable
     {
-        static int port = 18800;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public readonly StringWriter Out = new StringWriter();
         public MainForm Form;
@@ -34,7 +35,11 @@ namespace CallAndPlayForSkype.Tests
         {
             File.WriteAllText(Path.Combine(Dir, "world.txt"), world);
             Environment.SetEnvironmentVariable("SKYPE_WORLD", Path.Combine(Dir, "world.txt"));
-            MainForm.PortNumber = port++;
+            // A free port for the callee's sound
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            MainForm.PortNumber = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             MainForm.CallInProgress = MainForm.TaskInProgress = false;
             MainForm._Call = null;
             MainForm.TaskList.Clear();
