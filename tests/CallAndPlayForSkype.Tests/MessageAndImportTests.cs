@@ -34,6 +34,12 @@ namespace CallAndPlayForSkype.Tests
         // Imports through ImportForm, answered with the group, "online only" and "phone numbers"
         static List<string> Import(int group, bool online, bool numbers, bool ok = true)
         {
+            Choose(group, online, numbers, ok);
+            return MainForm.ImportSkypeContacts(MainForm._Skype);
+        }
+
+        static void Choose(int group, bool online, bool numbers, bool ok)
+        {
             Ui.Answer(form =>
             {
                 if (!(form is ImportForm))
@@ -46,7 +52,6 @@ namespace CallAndPlayForSkype.Tests
                 ((Button)Ui.Get(form, ok ? "button1" : "buttonCancel")).PerformClick();
                 return true;
             });
-            return MainForm.ImportSkypeContacts(MainForm._Skype);
         }
 
         [Fact]
@@ -62,22 +67,11 @@ namespace CallAndPlayForSkype.Tests
                 Assert.Null(Import(0, false, false, false));
 
                 ui.Get<RichTextBox>("numberToCall").Text = "dave";
-                Ui.Answer(Click);
+                Choose(0, false, false, true);
                 Assert.True(ui.Get<Button>("ImportNumbers").Visible);
                 ui.Click("ImportNumbers");
                 Assert.Equal(new[] { "dave", "bob", "carol", "" }, ui.Get<RichTextBox>("numberToCall").Lines);
             }
-        }
-
-        static bool Click(Form form)
-        {
-            if (!(form is ImportForm))
-            {
-                return false;
-            }
-            ((ComboBox)Ui.Get(form, "comboBoxGroups")).SelectedIndex = 0;
-            ((Button)Ui.Get(form, "button1")).PerformClick();
-            return true;
         }
 
         [Fact]
