@@ -9,11 +9,11 @@ namespace CallAndPlayForSkype.Tests
 {
     public class CallTests
     {
-        // Starts the program on the world with an audio file of 0.3 s and autoplay as given
+        // Starts the full edition on the world with an audio file of 0.3 s and autoplay as given
         static Ui Start(string world, bool autoplay)
         {
             Ui ui = new Ui();
-            ui.Start(world);
+            ui.Start(world, true);
             ui.Get<CheckBox>("checkBoxAutoplay").Checked = autoplay;
             Ui.Set(typeof(MainForm), "AudioFileName", Wav.Write(Path.Combine(ui.Dir, "audio.wav"), Wav.Voice(0.3)));
             ui.Get<Timer>("FinishCall").Interval = 300;

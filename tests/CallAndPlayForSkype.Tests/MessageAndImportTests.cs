@@ -21,6 +21,7 @@ namespace CallAndPlayForSkype.Tests
                 ui.Get<CheckBox>("checkBoxAudioFile").Checked = false;
                 ui.Get<CheckBox>("checkBoxMessage").Checked = true;
                 ui.Get<RichTextBox>("Message").Text = "hi";
+                Assert.True(ui.Get<RichTextBox>("numberToCall").Multiline);
                 ui.Get<RichTextBox>("numberToCall").Text = "+15550001\nbob";
                 ui.Click("CallAndPlayButton");
                 Assert.True(Ui.Pump(() => !MainForm.CallInProgress));

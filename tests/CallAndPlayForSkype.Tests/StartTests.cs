@@ -16,6 +16,7 @@ namespace CallAndPlayForSkype.Tests
                 Assert.Equal(Resources.String_OK, ui.Get<Label>("attachStatus").Text);
                 Assert.True(ui.Get<Button>("CallAndPlayButton").Enabled);
                 Assert.True(ui.Printed("skype: attach apiAttachSuccess"));
+                Assert.False(ui.Get<RichTextBox>("numberToCall").Multiline);
             }
         }
     }
