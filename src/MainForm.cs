@@ -1120,14 +1120,27 @@ namespace CallAndPlayForSkype
             }
         }
 
+        // Opens a web address in the browser: through xdg-open under Mono on Linux
+        public static void OpenLink(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", url);
+            }
+            else
+            {
+                Process.Start(url);
+            }
+        }
+
         private void linkUpgrade_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(Properties.Resources.String_BuyUpgradeLink);
+            OpenLink(Properties.Resources.String_BuyUpgradeLink);
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(Properties.Resources.String_BuyLink);
+            OpenLink(Properties.Resources.String_BuyLink);
         }
 
         private void buttonSubmit_Click(object sender, EventArgs e)
@@ -1445,7 +1458,7 @@ namespace CallAndPlayForSkype
 
         private void buttonHelp_Click(object sender, EventArgs e)
         {
-            Process.Start(Properties.Resources.String_SupportLink);
+            OpenLink(Properties.Resources.String_SupportLink);
         }
 
         private void saveFileDialogLog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1519,7 +1532,7 @@ namespace CallAndPlayForSkype
 
         private void linkLabel2_Click(object sender, EventArgs e)
         {
-            Process.Start(Properties.Resources.String_BuyUpgradeLink);
+            OpenLink(Properties.Resources.String_BuyUpgradeLink);
         }
 
         private void buttonBack_Click(object sender, EventArgs e)

@@ -43,24 +43,24 @@ namespace CallAndPlayForSkype
             this.textBoxLog = new TextBox();
             this.buttonClose = new Button();
             this.SuspendLayout();
-            this.checkBoxAudioFile.Text = "Audio file:";
+            this.checkBoxAudioFile.Text = Properties.Resources.String_AudioFile;
             this.checkBoxAudioFile.Enabled = false;
             this.checkBoxAudioFile.SetBounds(12, 12, 100, 24);
             this.textBoxFileName.ReadOnly = true;
             this.textBoxFileName.SetBounds(116, 14, 300, 20);
-            this.checkBoxMessage.Text = "Message:";
+            this.checkBoxMessage.Text = Properties.Resources.String_Message;
             this.checkBoxMessage.Enabled = false;
             this.checkBoxMessage.SetBounds(12, 42, 100, 24);
             this.Message.ReadOnly = true;
             this.Message.Multiline = true;
             this.Message.SetBounds(116, 44, 300, 60);
-            this.labelLog.Text = "Log:";
+            this.labelLog.Text = Properties.Resources.String_Log;
             this.labelLog.SetBounds(12, 112, 100, 20);
             this.textBoxLog.ReadOnly = true;
             this.textBoxLog.Multiline = true;
             this.textBoxLog.ScrollBars = ScrollBars.Vertical;
             this.textBoxLog.SetBounds(12, 134, 404, 160);
-            this.buttonClose.Text = "Close";
+            this.buttonClose.Text = Properties.Resources.String_Close;
             this.buttonClose.SetBounds(341, 302, 75, 26);
             this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
             this.ClientSize = new Size(428, 340);
@@ -69,7 +69,7 @@ namespace CallAndPlayForSkype
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Text = "Task";
+            this.Text = Properties.Resources.String_Task;
             this.ResumeLayout(false);
         }
     }

@@ -3,7 +3,6 @@
  * to buy the upgrade.
  */
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,7 +21,7 @@ namespace CallAndPlayForSkype
 
         private void linkUpgrade_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(Properties.Resources.String_BuyUpgradeLink);
+            MainForm.OpenLink(Properties.Resources.String_BuyUpgradeLink);
         }
 
         private void InitializeComponent()
@@ -31,12 +30,12 @@ namespace CallAndPlayForSkype
             this.linkUpgrade = new LinkLabel();
             this.buttonOK = new Button();
             this.SuspendLayout();
-            this.label1.Text = "Scheduled tasks belong to the full edition.";
+            this.label1.Text = Properties.Resources.String_TasksInFullEdition;
             this.label1.SetBounds(12, 12, 300, 20);
-            this.linkUpgrade.Text = "Get the full edition";
+            this.linkUpgrade.Text = Properties.Resources.String_GetFullEdition;
             this.linkUpgrade.SetBounds(12, 40, 300, 20);
             this.linkUpgrade.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkUpgrade_LinkClicked);
-            this.buttonOK.Text = "OK";
+            this.buttonOK.Text = Properties.Resources.String_OK;
             this.buttonOK.DialogResult = DialogResult.OK;
             this.buttonOK.SetBounds(237, 70, 75, 26);
             this.ClientSize = new Size(324, 108);
@@ -46,7 +45,7 @@ namespace CallAndPlayForSkype
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
-            this.Text = "Tasks";
+            this.Text = Properties.Resources.String_Tasks;
             this.ResumeLayout(false);
         }
     }

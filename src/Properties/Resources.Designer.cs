@@ -67,6 +67,10 @@ namespace CallAndPlayForSkype.Properties {
             get { return ResourceManager.GetString("String_AmdRegistryKey", resourceCulture); }
         }
 
+        internal static string String_AudioFile {
+            get { return ResourceManager.GetString("String_AudioFile", resourceCulture); }
+        }
+
         internal static string String_AudioNotSelected {
             get { return ResourceManager.GetString("String_AudioNotSelected", resourceCulture); }
         }
@@ -119,6 +123,10 @@ namespace CallAndPlayForSkype.Properties {
             get { return ResourceManager.GetString("String_ClearLog", resourceCulture); }
         }
 
+        internal static string String_Close {
+            get { return ResourceManager.GetString("String_Close", resourceCulture); }
+        }
+
         internal static string String_CodeRegistry {
             get { return ResourceManager.GetString("String_CodeRegistry", resourceCulture); }
         }
@@ -143,6 +151,10 @@ namespace CallAndPlayForSkype.Properties {
             get { return ResourceManager.GetString("String_FileError", resourceCulture); }
         }
 
+        internal static string String_GetFullEdition {
+            get { return ResourceManager.GetString("String_GetFullEdition", resourceCulture); }
+        }
+
         internal static string String_HumanDetected {
             get { return ResourceManager.GetString("String_HumanDetected", resourceCulture); }
         }
@@ -163,8 +175,16 @@ namespace CallAndPlayForSkype.Properties {
             get { return ResourceManager.GetString("String_Loading", resourceCulture); }
         }
 
+        internal static string String_Log {
+            get { return ResourceManager.GetString("String_Log", resourceCulture); }
+        }
+
         internal static string String_MachineDetected {
             get { return ResourceManager.GetString("String_MachineDetected", resourceCulture); }
+        }
+
+        internal static string String_Message {
+            get { return ResourceManager.GetString("String_Message", resourceCulture); }
         }
 
         internal static string String_MessageIsEmpty {
@@ -221,6 +241,18 @@ namespace CallAndPlayForSkype.Properties {
 
         internal static string String_SupportLink {
             get { return ResourceManager.GetString("String_SupportLink", resourceCulture); }
+        }
+
+        internal static string String_Task {
+            get { return ResourceManager.GetString("String_Task", resourceCulture); }
+        }
+
+        internal static string String_Tasks {
+            get { return ResourceManager.GetString("String_Tasks", resourceCulture); }
+        }
+
+        internal static string String_TasksInFullEdition {
+            get { return ResourceManager.GetString("String_TasksInFullEdition", resourceCulture); }
         }
 
         internal static string String_ToneDetected {

@@ -34,6 +34,7 @@ namespace CallAndPlayForSkype.Tests
                     ui.Start("");
                     Assert.Equal("ru", MainForm.culture);
                     Assert.Equal("Позвонить и проиграть", Resources.String_CallAndPlay);
+                    Assert.Equal("Главная", ui.Get<Button>("buttonHome").Text);
                 }
             }
             finally
@@ -85,6 +86,28 @@ namespace CallAndPlayForSkype.Tests
                 ui.Click("buttonBack");
                 Assert.False(ui.Get<Panel>("panelMain").Visible);
                 Assert.True(ui.Get<Panel>("panelSettings").Visible);
+            }
+        }
+
+        [Fact]
+        public void UpgradeLinkOpensTheBrowser()
+        {
+            using (Ui ui = new Ui())
+            {
+                string browser = Path.Combine(ui.Dir, "browser"), opened = Path.Combine(ui.Dir, "opened.txt");
+                File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+                Environment.SetEnvironmentVariable("BROWSER", browser);
+                try
+                {
+                    ui.Start("");
+                    Ui.Call(ui.Form, "linkUpgrade_LinkClicked", null, null);
+                    Assert.True(Ui.Pump(() => File.Exists(opened) && File.ReadAllText(opened).Trim() == Resources.String_BuyUpgradeLink));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("BROWSER", null);
+                }
             }
         }
 
