@@ -44,10 +44,12 @@ namespace CallAndPlayForSkype.Tests
             MainForm._Call = null;
             MainForm.TaskList.Clear();
             Form = new MainForm();
+            // Behind the licence check of Load, before Shown tunes the window
+            bool shown = false;
+            Form.Load += delegate { MainForm.pro = MainForm.version = full; };
+            Form.Shown += delegate { shown = true; };
             Form.Show();
-            MainForm.pro = MainForm.version = full;
-            Call(Form, "TuneGUI");
-            Pump(() => Get<Label>("attachStatus").Text != "...", 5000);
+            Pump(() => shown && Get<Label>("attachStatus").Text != "...", 5000);
             return Form;
         }
 
