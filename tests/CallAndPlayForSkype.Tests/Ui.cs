@@ -40,7 +40,7 @@ namespace CallAndPlayForSkype.Tests
             free.Start();
             MainForm.PortNumber = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            MainForm.CallInProgress = MainForm.TaskInProgress = MainForm.pro = MainForm.version = false;
+            MainForm.CallInProgress = MainForm.TaskInProgress = false;
             MainForm._Call = null;
             MainForm.TaskList.Clear();
             Form = new MainForm();
