@@ -967,9 +967,17 @@ namespace CallAndPlayForSkype
                     File.Delete(MicFileName);
                 }
 
-                if (p != null)
+                // Meanwhile the conversion may end and its thread clear p
+                Process converting = p;
+                if (converting != null)
                 {
-                    p.Kill();
+                    try
+                    {
+                        converting.Kill();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
         }

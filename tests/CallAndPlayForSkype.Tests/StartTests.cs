@@ -1,4 +1,6 @@
+using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using CallAndPlayForSkype.Properties;
 using Xunit;
 
@@ -17,6 +19,27 @@ namespace CallAndPlayForSkype.Tests
                 Assert.True(ui.Get<Button>("CallAndPlayButton").Enabled);
                 Assert.True(ui.Printed("skype: attach apiAttachSuccess"));
                 Assert.False(ui.Get<RichTextBox>("numberToCall").Multiline);
+            }
+        }
+
+        [Fact]
+        public void KeyWithoutLanguageStartsInEnglishAndLogs()
+        {
+            // First run after install: the key is there, the language not yet
+            Ui.ClearSettings();
+            Registry.LocalMachine.CreateSubKey(Resources.String_RegistryPath).Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Start("");
+                    Ui.Call(ui.Form, "AddToLog", "a line at the first start");
+                    Assert.Contains("a line at the first start", File.ReadAllText(MainForm.file));
+                }
+            }
+            finally
+            {
+                Ui.ClearSettings();
             }
         }
     }
