@@ -210,7 +210,7 @@ namespace CallAndPlayForSkype
 		{
 			// Contacts can only be imported once Skype has granted attachment; otherwise a
 			// pending-authorization message is shown.
-			if (((SKYPE4COMLib.ISkype)MainForm._Skype).AttachmentStatus != SKYPE4COMLib.TAttachmentStatus.apiAttachSuccess)
+			if (MainForm._Skype.AttachmentStatus != SKYPE4COMLib.TAttachmentStatus.apiAttachSuccess)
 			{
 				MessageBox.Show(Properties.Resources.String_PendingAuthorization);
 				return;

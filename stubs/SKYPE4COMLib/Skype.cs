@@ -15,11 +15,6 @@ namespace SKYPE4COMLib
     public delegate void _ISkypeEvents_CallStatusEventHandler(Call pCall, TCallStatus Status);
     public delegate void _ISkypeEvents_ErrorEventHandler(Command pCommand, int Number, string Description);
 
-    public interface ISkype
-    {
-        TAttachmentStatus AttachmentStatus { get; }
-    }
-
     public interface _ISkypeEvents_Event
     {
         event _ISkypeEvents_AttachmentStatusEventHandler AttachmentStatus;
@@ -28,7 +23,7 @@ namespace SKYPE4COMLib
         event _ISkypeEvents_ErrorEventHandler Error;
     }
 
-    public class Skype : ISkype, _ISkypeEvents_Event
+    public class Skype : _ISkypeEvents_Event
     {
         readonly SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
         internal readonly World World = World.Load(Environment.GetEnvironmentVariable("SKYPE_WORLD"));
