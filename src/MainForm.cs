@@ -172,12 +172,12 @@ namespace CallAndPlayForSkype
 
         private static void ConvertWithLame(string InputFile, string OutputFile, string Params)
         {
-            ProcessStartInfo i = new ProcessStartInfo();
+            ProcessStartInfo startInfo = new ProcessStartInfo();
             string AssemblyLocation = Application.ExecutablePath;
-            i.FileName = Path.Combine(Path.GetDirectoryName(AssemblyLocation), "Lame", "lame.exe");
-            i.Arguments = "\"" + InputFile + "\" \"" + OutputFile + "\" " + Params;
-            i.WindowStyle = ProcessWindowStyle.Hidden;
-            p = Process.Start(i);
+            startInfo.FileName = Path.Combine(Path.GetDirectoryName(AssemblyLocation), "Lame", "lame.exe");
+            startInfo.Arguments = "\"" + InputFile + "\" \"" + OutputFile + "\" " + Params;
+            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            p = Process.Start(startInfo);
             p.WaitForExit();
             p = null;
         }
@@ -485,8 +485,8 @@ namespace CallAndPlayForSkype
             }
 
             // Write string to log file
-            string LocalApplicationData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-            string dir = LocalApplicationData + "\\Skype Call and Play";
+            string CommonApplicationData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
+            string dir = CommonApplicationData + "\\Skype Call and Play";
 
             Directory.CreateDirectory(dir);
             using (StreamWriter outputFile = File.AppendText(file))

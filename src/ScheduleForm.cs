@@ -4,7 +4,7 @@
  * audio file starts a BackgroundWorker that converts it into a temporary .wav through
  * MainForm.BackgroundWork. The completion handler then checks the result and turns mediaStatus
  * light green on success. buttonSave_Click reads that colour as the sign that the audio is ready.
- * AudioFileName and FinishCall are static, so every instance of this form shares them, and the
+ * AudioFileName and AudioLength are static, so every instance of this form shares them, and the
  * last conversion wins.
  */
 using System;
@@ -23,7 +23,7 @@ namespace CallAndPlayForSkype
         /// <summary>
         /// Reset to 1 whenever the converted file is empty or cannot be read.
         /// </summary>
-        static int FinishCall = 1;
+        static int AudioLength = 1;
         #region form code
 		private System.ComponentModel.IContainer components;		
 		private System.Windows.Forms.Button OpenFileButton;		
@@ -101,20 +101,20 @@ namespace CallAndPlayForSkype
 						mediaStatus.Text = Properties.Resources.String_OK;
 						mediaStatus.BackColor = Color.LightGreen;
 						// Integer division of the byte length; a 64000-byte wave gives 2000.
-						FinishCall = Convert.ToInt32((Wave.Length / 32));						
+						AudioLength = Convert.ToInt32((Wave.Length / 32));						
 					}
 					else
 					{
 						mediaStatus.Text = Properties.Resources.String_FileError;
 						mediaStatus.BackColor = Color.White;
-						FinishCall = 1;
+						AudioLength = 1;
 					}
 				}
 				catch
 				{
 					mediaStatus.Text = Properties.Resources.String_FileError;
 					mediaStatus.BackColor = Color.White;
-					FinishCall = 1;
+					AudioLength = 1;
 				}
 			}			
 		}
