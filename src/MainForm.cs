@@ -173,8 +173,7 @@ namespace CallAndPlayForSkype
         private static void ConvertWithLame(string InputFile, string OutputFile, string Params)
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
-            string AssemblyLocation = Application.ExecutablePath;
-            startInfo.FileName = Path.Combine(Path.GetDirectoryName(AssemblyLocation), "Lame", "lame.exe");
+            startInfo.FileName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Lame", "lame.exe");
             startInfo.Arguments = "\"" + InputFile + "\" \"" + OutputFile + "\" " + Params;
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             p = Process.Start(startInfo);
@@ -250,7 +249,7 @@ namespace CallAndPlayForSkype
 
             StateObject state = new StateObject();
             state.workSocket = handler;
-            handler.BeginReceive(state.buffer, 0, 65536, SocketFlags.None, new AsyncCallback(ReadCallback), state);
+            handler.BeginReceive(state.buffer, 0, state.buffer.Length, SocketFlags.None, new AsyncCallback(ReadCallback), state);
         }
 
         public void ReadCallback(IAsyncResult ar)
@@ -280,7 +279,7 @@ namespace CallAndPlayForSkype
             }
             AnalyseSamples(from);
 
-            state.workSocket.BeginReceive(state.buffer, 0, 65536, SocketFlags.None, new AsyncCallback(ReadCallback), state);
+            state.workSocket.BeginReceive(state.buffer, 0, state.buffer.Length, SocketFlags.None, new AsyncCallback(ReadCallback), state);
         }
 
         public static void ResetDetection()

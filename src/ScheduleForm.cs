@@ -101,7 +101,7 @@ namespace CallAndPlayForSkype
 						mediaStatus.Text = Properties.Resources.String_OK;
 						mediaStatus.BackColor = Color.LightGreen;
 						// Integer division of the byte length; a 64000-byte wave gives 2000.
-						AudioLength = Convert.ToInt32((Wave.Length / 32));						
+						AudioLength = Convert.ToInt32(Wave.Length / 32);						
 					}
 					else
 					{
