@@ -188,7 +188,7 @@ namespace CallAndPlayForSkype
 		}
         #endregion Form_Load
         
-        #region Importi
+        #region Import
 		private void OpenTextNumber_Click(object sender, EventArgs e)
 		{
 			OpenText.ShowDialog();
@@ -289,7 +289,7 @@ namespace CallAndPlayForSkype
 		}
         #endregion ButtonSave
         
-        #region initizializer
+        #region Initialize
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
